@@ -410,6 +410,8 @@ namespace TCPUDP
                 {
                     int listenPort = int.Parse(txt_Listen_Port.Text);
                     _tcpListenEndPoint = new IPEndPoint(IPAddress.Any, listenPort);
+                    _tcpListenServer = new TcpListener(_tcpListenEndPoint);
+                    _tcpListenServer.Start();
                     _thread_Listen = new Thread(new ThreadStart(TcpListen));
                     _thread_Listen.Start();
                 }
@@ -450,8 +452,6 @@ namespace TCPUDP
 
         public void TcpListen()
         {
-            _tcpListenServer = new TcpListener(_tcpListenEndPoint);
-            _tcpListenServer.Start();
             _th.SetButtonText(btn_Listen, "断开");
             _th.SetButtonTag(btn_Listen, 1);//监听
 

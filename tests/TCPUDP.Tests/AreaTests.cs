@@ -1,0 +1,84 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TCPUDP.Tests
+{
+    /// <summary>The receive and send areas, which both windows have.</summary>
+    public class AreaTests
+    {
+        [Theory, InlineData("TCP"), InlineData("UDP")]
+        public void ReceiveAreaShowsHexPausesAndClears(string kind)
+        {
+            Form form = Ui.Open(kind);
+            try
+            {
+                int port = Ui.Listen(form);
+                using (Socket peer = Ui.Peer(kind))
+                {
+                    peer.Connect(IPAddress.Loopback, port);
+                    Ui.Send(peer, "hello");
+                    Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "hello");
+                    Ui.Check(form, "cb_ReceiveHex", true);
+                    Assert.Equal("68 65 6C 6C 6F", Ui.Text(form, "txt_ReceiveMsg"));
+                    Ui.Check(form, "cb_ReceiveHex", false);
+                    Assert.Equal("hello", Ui.Text(form, "txt_ReceiveMsg"));
+
+                    Ui.Check(form, "cb_PauseReceive", true);
+                    Ui.Send(peer, "lost");
+                    Ui.Pump(300);
+                    Ui.Check(form, "cb_PauseReceive", false);
+                    Ui.Send(peer, "!");
+                    Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "hello!");
+
+                    Ui.Click(form, "btn_ClearReceiveTxt");
+                    Assert.Equal("", Ui.Text(form, "txt_ReceiveMsg"));
+                    Ui.Send(peer, "new");
+                    Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "new");
+                }
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Theory, InlineData("TCP"), InlineData("UDP")]
+        public void SendAreaTurnsTextIntoHexAndSendsThoseBytes(string kind)
+        {
+            Form form = Ui.Open(kind);
+            Socket peer = Ui.Peer(kind);
+            try
+            {
+                peer.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                if (kind == "TCP")
+                {
+                    peer.Listen(1);
+                }
+                Ui.Connect(form, ((IPEndPoint)peer.LocalEndPoint).Port);
+                Socket received = kind == "TCP" ? peer.Accept() : peer;
+
+                Ui.Type(form, "txt_SendMsg", "hi");
+                Ui.Check(form, "cb_SendHex", true);
+                Assert.Equal("68 69", Ui.Text(form, "txt_SendMsg"));
+                Ui.Check(form, "cb_SendHex", false);
+                Assert.Equal("hi", Ui.Text(form, "txt_SendMsg"));
+
+                Ui.Check(form, "cb_SendHex", true);
+                Ui.Type(form, "txt_SendMsg", "4f 4B 21");
+                Ui.Click(form, "btn_Send");
+                Assert.Equal("OK!", Ui.Receive(received));
+
+                Ui.Type(form, "txt_SendMsg", "zz");
+                Assert.Equal("切换失败.", Ui.MessageOf(() => Ui.Check(form, "cb_SendHex", false)));
+                Assert.True(Ui.Get<CheckBox>(form, "cb_SendHex").Checked);
+            }
+            finally
+            {
+                form.Close();
+                peer.Close();
+            }
+        }
+    }
+}
