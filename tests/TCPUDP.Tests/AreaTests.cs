@@ -80,5 +80,15 @@ namespace TCPUDP.Tests
                 peer.Close();
             }
         }
+
+        [Theory, InlineData("TCP"), InlineData("UDP")]
+        public void ClearEmptiesTheSendArea(string kind)
+        {
+            Form form = Ui.Open(kind);
+            Ui.Type(form, "txt_SendMsg", "hello");
+            Ui.Click(form, "btn_ClearSend");
+            Assert.Equal("", Ui.Text(form, "txt_SendMsg"));
+            form.Close();
+        }
     }
 }

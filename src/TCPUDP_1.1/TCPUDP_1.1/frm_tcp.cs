@@ -203,6 +203,7 @@ namespace TCPUDP
             this.btn_ClearSend.TabIndex = 8;
             this.btn_ClearSend.Text = "清空";
             this.btn_ClearSend.UseVisualStyleBackColor = true;
+            this.btn_ClearSend.Click += new EventHandler(this.btn_ClearSend_Click);
             // 
             // cb_SendHex
             // 
@@ -683,6 +684,11 @@ namespace TCPUDP
             }
 
             return result;
+        }
+
+        private void btn_ClearSend_Click(object sender, EventArgs e)
+        {
+            txt_SendMsg.Clear();
         }
 
         private void cb_SendHex_CheckedChanged(object sender, EventArgs e)
