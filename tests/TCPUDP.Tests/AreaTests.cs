@@ -5,9 +5,39 @@ using Xunit;
 
 namespace TCPUDP.Tests
 {
-    /// <summary>The receive and send areas, which both windows have.</summary>
+    /// <summary>Listening, and the receive and send areas, which both windows have.</summary>
     public class AreaTests
     {
+        [Theory, InlineData("TCP"), InlineData("UDP")]
+        public void ShowsWhatArrivesWhileListeningAndStops(string kind)
+        {
+            Form form = Ui.Open(kind);
+            try
+            {
+                int port = Ui.Listen(form);
+                using (Socket peer = Ui.Peer(kind))
+                {
+                    peer.Connect(IPAddress.Loopback, port);
+                    Ui.Send(peer, "one ");
+                    Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "one ");
+                    Ui.Send(peer, "two");
+                    Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "one two");
+                }
+
+                Ui.Click(form, "btn_Listen");
+                Assert.Equal("监听", Ui.Text(form, "btn_Listen"));
+                Assert.True(Ui.Get<TextBox>(form, "txt_Listen_Port").Enabled);
+                if (kind == "TCP")
+                {
+                    Assert.Throws<SocketException>(() => Ui.Peer(kind).Connect(IPAddress.Loopback, port));
+                }
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         [Theory, InlineData("TCP"), InlineData("UDP")]
         public void ReceiveAreaShowsHexPausesAndClears(string kind)
         {

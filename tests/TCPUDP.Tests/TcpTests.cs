@@ -23,24 +23,6 @@ namespace TCPUDP.Tests
         }
 
         [Fact]
-        public void ServerShowsWhatAClientSendsAndStopsListening()
-        {
-            int port = Ui.Listen(form);
-            using (Socket client = ConnectTo(port))
-            {
-                Ui.Send(client, "hello ");
-                Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "hello ");
-                Ui.Send(client, "world");
-                Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "hello world");
-            }
-
-            Ui.Click(form, "btn_Listen");
-            Assert.Equal("监听", Ui.Text(form, "btn_Listen"));
-            Assert.True(Ui.Get<TextBox>(form, "txt_Listen_Port").Enabled);
-            Assert.Throws<SocketException>(() => ConnectTo(port).Close());
-        }
-
-        [Fact]
         public void ServerRefusesAPortItCannotListenOn()
         {
             Ui.Type(form, "txt_Listen_Port", "80a");

@@ -16,24 +16,6 @@ namespace TCPUDP.Tests
         }
 
         [Fact]
-        public void ShowsDatagramsWhileListening()
-        {
-            int port = Ui.Listen(form);
-            using (Socket peer = Ui.Peer("UDP"))
-            {
-                peer.Connect(IPAddress.Loopback, port);
-                Ui.Send(peer, "one ");
-                Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "one ");
-                Ui.Send(peer, "two");
-                Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "one two");
-            }
-
-            Ui.Click(form, "btn_Listen");
-            Assert.Equal("监听", Ui.Text(form, "btn_Listen"));
-            Assert.True(Ui.Get<TextBox>(form, "txt_Listen_Port").Enabled);
-        }
-
-        [Fact]
         public void ConnectsSendsAndDisconnects()
         {
             using (Socket peer = Ui.Peer("UDP"))
