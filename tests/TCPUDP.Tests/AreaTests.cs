@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -24,7 +25,12 @@ namespace TCPUDP.Tests
                     Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "one two");
                 }
 
+                int uncaught = 0;
+                UnhandledExceptionEventHandler count = delegate { uncaught++; };
+                AppDomain.CurrentDomain.UnhandledException += count;
                 Ui.Click(form, "btn_Listen");
+                AppDomain.CurrentDomain.UnhandledException -= count;
+                Assert.Equal(0, uncaught);
                 Assert.Equal("监听", Ui.Text(form, "btn_Listen"));
                 Assert.True(Ui.Get<TextBox>(form, "txt_Listen_Port").Enabled);
                 if (kind == "TCP")
@@ -109,6 +115,20 @@ namespace TCPUDP.Tests
                 form.Close();
                 peer.Close();
             }
+        }
+
+        [Theory, InlineData("TCP"), InlineData("UDP")]
+        public void ConnectRefusesABadAddressOrPort(string kind)
+        {
+            Form form = Ui.Open(kind);
+            Ui.Type(form, "txt_Connect_IP", "127.0.0.256");
+            Ui.Type(form, "txt_Connect_Port", "9");
+            Assert.Equal("请输入正确的IP地址。", Ui.MessageOf(() => Ui.Click(form, "btn_Connect")));
+            Ui.Type(form, "txt_Connect_IP", "127.0.0.1");
+            Ui.Type(form, "txt_Connect_Port", "70000");
+            Assert.Equal("请输入正确的端口。", Ui.MessageOf(() => Ui.Click(form, "btn_Connect")));
+            Assert.Equal("连接", Ui.Text(form, "btn_Connect"));
+            form.Close();
         }
 
         [Theory, InlineData("TCP"), InlineData("UDP")]

@@ -45,7 +45,10 @@ namespace TCPUDP.Tests
         [Fact]
         public void ServerSendsToTheConnectedClient()
         {
-            using (Socket client = ConnectTo(Ui.Listen(form)))
+            int port = Ui.Listen(form);
+            Ui.WaitFor(() => Ui.Get<Button>(form, "btn_Send").Enabled);
+            Assert.NotNull(Ui.MessageOf(() => Ui.Click(form, "btn_Send")));
+            using (Socket client = ConnectTo(port))
             {
                 Ui.Send(client, "hi");
                 Ui.WaitFor(() => Ui.Text(form, "txt_ReceiveMsg") == "hi");
@@ -75,20 +78,16 @@ namespace TCPUDP.Tests
                     Assert.Equal("连接", Ui.Text(form, "btn_Connect"));
                     Assert.Equal("", Ui.Receive(accepted));
                 }
+
+                Ui.Click(form, "btn_Connect");
+                server.AcceptSocket().Close();
+                Ui.WaitFor(() => Ui.Text(form, "btn_Connect") == "连接");
+                Assert.False(Ui.Get<Button>(form, "btn_Send").Enabled);
             }
             finally
             {
                 server.Stop();
             }
-        }
-
-        [Fact]
-        public void ClientRefusesABadAddress()
-        {
-            Ui.Type(form, "txt_Connect_IP", "127.0.0.256");
-            Ui.Type(form, "txt_Connect_Port", "9");
-            Assert.Equal("请输入正确的IP地址。", Ui.MessageOf(() => Ui.Click(form, "btn_Connect")));
-            Assert.Equal("连接", Ui.Text(form, "btn_Connect"));
         }
     }
 }

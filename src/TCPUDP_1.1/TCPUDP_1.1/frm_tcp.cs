@@ -473,7 +473,14 @@ namespace TCPUDP
             _t_Tcp_Listening = true;
             while (_t_Tcp_Listening)
             {
-                _tcpClient = _tcpListenServer.AcceptTcpClient();
+                try
+                {
+                    _tcpClient = _tcpListenServer.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    break;
+                }
                 NetworkStream stream = _tcpClient.GetStream();
                 int readNum = 0;
                 try
@@ -533,6 +540,12 @@ namespace TCPUDP
 
             if (_tcpServerClient != null)
                 _tcpServerClient.Close();
+
+            this.BeginInvoke(new MethodInvoker(delegate
+            {
+                if (btn_Connect.Tag.ToString().Equals("1"))//对方断开
+                    btn_Connect_Click(btn_Connect, EventArgs.Empty);
+            }));
         }
 
         private void ShowReceiveText()
@@ -577,7 +590,7 @@ namespace TCPUDP
                 int connectPort = 0;
 
                 bool bI = IPAddress.TryParse(txt_Connect_IP.Text, out connectIP);
-                bool bN = int.TryParse(txt_Connect_Port.Text, out connectPort);
+                bool bN = int.TryParse(txt_Connect_Port.Text, out connectPort) && connectPort >= IPEndPoint.MinPort && connectPort <= IPEndPoint.MaxPort;
 
                 if (!bI)
                 {
@@ -659,14 +672,21 @@ namespace TCPUDP
         {
             byte[] b = GetSendBytes();
 
-            if (_workType == 0)//服务器模式
+            try
             {
-                NetworkStream stream = _tcpClient.GetStream();
-                stream.Write(b, 0, b.Length);
+                if (_workType == 0)//服务器模式
+                {
+                    NetworkStream stream = _tcpClient.GetStream();
+                    stream.Write(b, 0, b.Length);
+                }
+                else//客户端模式
+                {
+                    _stream.Write(b, 0, b.Length);
+                }
             }
-            else//客户端模式
+            catch (Exception ex)
             {
-                _stream.Write(b, 0, b.Length);
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }

@@ -77,7 +77,15 @@ namespace TCPUDP
             while (true)
             {
               
-                byte[] buffer = _udpServer.Receive(ref _udpRemoteEndPoint);
+                byte[] buffer = null;
+                try
+                {
+                    buffer = _udpServer.Receive(ref _udpRemoteEndPoint);
+                }
+                catch (Exception)
+                {
+                    break;
+                }
                 if (buffer != null)
                 {
                     if (!cb_PauseReceive.Checked)
@@ -117,7 +125,7 @@ namespace TCPUDP
                 IPAddress ip;
                 int port = 0;
                 bool ipVaild = IPAddress.TryParse(txt_Connect_IP.Text, out ip);
-                bool portVaild = int.TryParse(txt_Connect_Port.Text, out port);
+                bool portVaild = int.TryParse(txt_Connect_Port.Text, out port) && port >= IPEndPoint.MinPort && port <= IPEndPoint.MaxPort;
                 if (!ipVaild)
                 {
                     MessageBox.Show("请输入正确的IP地址。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -188,7 +196,7 @@ namespace TCPUDP
                 IPAddress ip;
                 int port = 0;
                 bool ipVaild = IPAddress.TryParse(txt_Connect_IP.Text, out ip);
-                bool portVaild = int.TryParse(txt_Connect_Port.Text, out port);
+                bool portVaild = int.TryParse(txt_Connect_Port.Text, out port) && port >= IPEndPoint.MinPort && port <= IPEndPoint.MaxPort;
                 if (!ipVaild)
                 {
                     MessageBox.Show("请输入正确的IP地址。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
