@@ -18,7 +18,7 @@ namespace TCPUDP
     public class Frm_Tcp : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         private IContainer components = null;
-        private SplitContainer splitContainer_Udp;
+        private SplitContainer splitContainer_Tcp;
         private GroupBox groupBox3;
         private CheckBox cb_PauseReceive;
         private Button btn_ClearReceiveTxt;
@@ -80,7 +80,7 @@ namespace TCPUDP
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Frm_Tcp));
-            this.splitContainer_Udp = new SplitContainer();
+            this.splitContainer_Tcp = new SplitContainer();
             this.groupBox3 = new GroupBox();
             this.cb_PauseReceive = new CheckBox();
             this.btn_ClearReceiveTxt = new Button();
@@ -105,9 +105,9 @@ namespace TCPUDP
             this.tslbl_workType = new ToolStripStatusLabel();
             this.tslbl_Local = new ToolStripStatusLabel();
             this.tslbl_Remote = new ToolStripStatusLabel();
-            this.splitContainer_Udp.Panel1.SuspendLayout();
-            this.splitContainer_Udp.Panel2.SuspendLayout();
-            this.splitContainer_Udp.SuspendLayout();
+            this.splitContainer_Tcp.Panel1.SuspendLayout();
+            this.splitContainer_Tcp.Panel2.SuspendLayout();
+            this.splitContainer_Tcp.SuspendLayout();
             this.groupBox3.SuspendLayout();
             this.groupBox4.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -115,17 +115,17 @@ namespace TCPUDP
             this.statusStrip_TCP.SuspendLayout();
             this.SuspendLayout();
             // 
-            // splitContainer_Udp
+            // splitContainer_Tcp
             // 
-            this.splitContainer_Udp.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.splitContainer_Udp.Location = new Point(227, 12);
-            this.splitContainer_Udp.Name = "splitContainer_Udp";
-            this.splitContainer_Udp.Orientation = Orientation.Horizontal;
-            this.splitContainer_Udp.Panel1.Controls.Add(this.groupBox3);
-            this.splitContainer_Udp.Panel2.Controls.Add(this.groupBox4);
-            this.splitContainer_Udp.Size = new Size(638, 305);
-            this.splitContainer_Udp.SplitterDistance = 166;
-            this.splitContainer_Udp.TabIndex = 7;
+            this.splitContainer_Tcp.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.splitContainer_Tcp.Location = new Point(227, 12);
+            this.splitContainer_Tcp.Name = "splitContainer_Tcp";
+            this.splitContainer_Tcp.Orientation = Orientation.Horizontal;
+            this.splitContainer_Tcp.Panel1.Controls.Add(this.groupBox3);
+            this.splitContainer_Tcp.Panel2.Controls.Add(this.groupBox4);
+            this.splitContainer_Tcp.Size = new Size(638, 305);
+            this.splitContainer_Tcp.SplitterDistance = 166;
+            this.splitContainer_Tcp.TabIndex = 7;
             // 
             // groupBox3
             // 
@@ -370,7 +370,7 @@ namespace TCPUDP
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(877, 329);
             this.Controls.Add(this.statusStrip_TCP);
-            this.Controls.Add(this.splitContainer_Udp);
+            this.Controls.Add(this.splitContainer_Tcp);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
@@ -378,9 +378,9 @@ namespace TCPUDP
             this.Name = "Frm_Tcp";
             this.Text = "TCP";
             this.FormClosing += new FormClosingEventHandler(this.Frm_Tcp_FormClosing);
-            this.splitContainer_Udp.Panel1.ResumeLayout(false);
-            this.splitContainer_Udp.Panel2.ResumeLayout(false);
-            this.splitContainer_Udp.ResumeLayout(false);
+            this.splitContainer_Tcp.Panel1.ResumeLayout(false);
+            this.splitContainer_Tcp.Panel2.ResumeLayout(false);
+            this.splitContainer_Tcp.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
             this.groupBox4.ResumeLayout(false);
