@@ -409,8 +409,7 @@ namespace TCPUDP
             {
                 try
                 {
-                    int listenPort = int.Parse(txt_Listen_Port.Text);
-                    _tcpListenEndPoint = new IPEndPoint(IPAddress.Any, listenPort);
+                    _tcpListenEndPoint = new IPEndPoint(IPAddress.Any, _listenPort);
                     _tcpListenServer = new TcpListener(_tcpListenEndPoint);
                     _tcpListenServer.Start();
                     _thread_Listen = new Thread(new ThreadStart(TcpListen));

@@ -44,10 +44,9 @@ namespace TCPUDP
             {
                 try
                 {
-                    int port = int.Parse(txt_Listen_Port.Text);
-                    _udpListenEndPoint = new IPEndPoint(IPAddress.Any, port);
+                    _udpListenEndPoint = new IPEndPoint(IPAddress.Any, _listenPort);
                     _udpServer = new UdpClient(_udpListenEndPoint);
-                    _udpRemoteEndPoint = new IPEndPoint(IPAddress.Any, port);
+                    _udpRemoteEndPoint = new IPEndPoint(IPAddress.Any, _listenPort);
                     _thread_Listen = new Thread(UdpListen);
                     _thread_Listen.Start();
                 }
